@@ -163,15 +163,15 @@ namespace GraphMath
         // Нарисовать изображение
         public void DrawAxonometryAxis()
         {
-            // The enum order decides how much is drawn: anything above adtNothing gets axes, above
-            // adtAxisOnly gets borders, above adtAxisControl gets grid and labels.
-            if (axisType > axisDrawType.adtNothing)
+            // The enum order decides how much is drawn: anything above adtNone gets axes, above
+            // adtAxisLines gets borders, above adtAxisBorders gets grid and labels.
+            if (axisType > axisDrawType.adtNone)
                 DrawAxonometryAxises();
 
-            if (axisType > axisDrawType.adtAxisOnly)
+            if (axisType > axisDrawType.adtAxisLines)
                 DrawAxonometryBorders();
             
-            if (axisType > axisDrawType.adtAxisControl)
+            if (axisType > axisDrawType.adtAxisBorders)
                 DrawAxonometryNets();
 
             // The signature and formula are drawn whatever axisType is.

@@ -232,30 +232,30 @@ namespace GraphMath
         /// </summary>
         private void assignMinMax()
         {
-            // The view position maps screen axes onto data axes. In vp2 to vp4 the screen
-            // left-to-right order is reversed or swapped, so xMin/xMax here are screen-ordered
-            // values rather than data minimums.
+            // The view position maps screen axes onto data axes. In the back, left and right views
+            // the screen left-to-right order is reversed or swapped, so xMin/xMax here are
+            // screen-ordered values rather than data minimums.
             switch (surface.viewPosition)
             {
-                case ViewPosition.vp1:
+                case ViewPosition.vpFront:
                     xMin = surface.xMin0;
                     xMax = surface.xMax0;
                     yMin = surface.yMin0;
                     yMax = surface.yMax0;
                     break;
-                case ViewPosition.vp2:
+                case ViewPosition.vpBack:
                     xMin = surface.xMax0;
                     xMax = surface.xMin0;
                     yMin = surface.yMax0;
                     yMax = surface.yMin0;
                     break;
-                case ViewPosition.vp3:
+                case ViewPosition.vpLeft:
                     xMin = surface.yMax0;
                     xMax = surface.yMin0;
                     yMin = surface.xMin0;
                     yMax = surface.xMax0;
                     break;
-                case ViewPosition.vp4:
+                case ViewPosition.vpRight:
                     xMin = surface.yMin0;
                     xMax = surface.yMax0;
                     yMin = surface.xMax0;
@@ -310,19 +310,19 @@ namespace GraphMath
                 // or reversal.
                 switch (surface.viewPosition)
                 {
-                    case ViewPosition.vp1:
+                    case ViewPosition.vpFront:
                         surface.xMin0 = min;
                         surface.xMax0 = max;
                         break;
-                    case ViewPosition.vp2:
+                    case ViewPosition.vpBack:
                         surface.xMin0 = max;
                         surface.xMax0 = min;
                         break;
-                    case ViewPosition.vp3:
+                    case ViewPosition.vpLeft:
                         surface.yMin0 = max;
                         surface.yMax0 = min;
                         break;
-                    case ViewPosition.vp4:
+                    case ViewPosition.vpRight:
                         surface.yMin0 = min;
                         surface.yMax0 = max;
                         break;
@@ -350,19 +350,19 @@ namespace GraphMath
                 }
                 switch (surface.viewPosition)
                 {
-                    case ViewPosition.vp1:
+                    case ViewPosition.vpFront:
                         surface.yMin0 = min;
                         surface.yMax0 = max;
                         break;
-                    case ViewPosition.vp2:
+                    case ViewPosition.vpBack:
                         surface.yMin0 = max;
                         surface.yMax0 = min;
                         break;
-                    case ViewPosition.vp3:
+                    case ViewPosition.vpLeft:
                         surface.xMin0 = min;
                         surface.xMax0 = max;
                         break;
-                    case ViewPosition.vp4:
+                    case ViewPosition.vpRight:
                         surface.xMin0 = max;
                         surface.xMax0 = min;
                         break;

@@ -112,7 +112,7 @@ namespace GraphWinForm
       // surface is created only after InitializeComponent, and it draws into pbGraph. Handlers
       // that touch surface must not run before this point.
       this.Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
-      surface = new Surface(CalledFrom.FromWindowsApp, pbGraph);
+      surface = new Surface(CalledFrom.cfWin7, pbGraph);
 
       FileInfo fi = new FileInfo(Application.ExecutablePath);
       graphLocation = fi.DirectoryName + graphLocation;
@@ -156,6 +156,25 @@ namespace GraphWinForm
     }
 
     /// <summary>
+    /// Method for additional setup and initialization
+    /// </summary>
+    private void SetupGeneralControls()
+    {
+      // The angle boxes come first: the other controls' change handlers redraw through
+      // btnRefresh_Click, which reads both angles from these boxes.
+      tbYAxisAngle.Text = surface.YAngle.ToString();
+      tbXAxisAngle.Text = surface.TurnAngle.ToString();
+      cbHideInvisible.Checked = surface.hideUnvisible;
+      rbInterpolation.Checked = surface.withInterpolation;
+      rbLines.Checked = !surface.withInterpolation;
+      cbAxispnlLines.SelectedIndex = (int)surface.axisType;
+      cbBehindSurface.Checked = surface.behindSurface;
+      lblColorSurface.BackColor = surface.penSurface.Color;
+      lblColorAxis.BackColor = surface.penAxis.Color;
+      cbAdvancedEntry.Checked = surface.advancedEntry;
+    }
+
+    /// <summary>
     ///  Method for enabling or disabling buttons
     /// </summary>
     private void EnableButtons(int visible)
@@ -182,7 +201,7 @@ namespace GraphWinForm
                                     tbYStart.Text, tbYEnd.Text,
                                     tbYAxisAngle.Text, tbXAxisAngle.Text);
       // On an error the buttons keep whatever state they had.
-      if (surface.resultStatus != resultStatuses.error)
+      if (surface.resultStatus != resultStatuses.rsError)
         EnableButtons(1);
       showMessage("");
     }
@@ -468,16 +487,16 @@ namespace GraphWinForm
         pnlMessage.Visible = true;
         switch (status)
         {
-          case resultStatuses.information:
+          case resultStatuses.rsInformation:
             lblMessage.ForeColor = System.Drawing.Color.BlueViolet;
             break;
-          case resultStatuses.allright:
+          case resultStatuses.rsSuccess:
             lblMessage.ForeColor = System.Drawing.Color.Green;
             break;
-          case resultStatuses.warning:
+          case resultStatuses.rsWarning:
             lblMessage.ForeColor = System.Drawing.Color.Yellow;
             break;
-          case resultStatuses.error:
+          case resultStatuses.rsError:
             lblMessage.ForeColor = System.Drawing.Color.Red;
             break;
           default:
@@ -493,7 +512,7 @@ namespace GraphWinForm
     {
       // Every edit re-enables all buttons unless the formula is reported as an error.
       surface.setFormula(rtbFormula.Text, false);
-      if (surface.resultStatus != resultStatuses.error)
+      if (surface.resultStatus != resultStatuses.rsError)
         EnableButtons(2);
       showMessage("");
     }
@@ -561,11 +580,11 @@ namespace GraphWinForm
     private void btnLeftView_Click(object sender, EventArgs e)
     {
       // Steps forward while below 3, then wraps to front. The right-view button steps the other
-      // way and wraps to left.
+      // way and wraps to right.
       if ((int)surface.viewPosition < 3)
         surface.viewPosition++;
       else
-        surface.viewPosition = ViewPosition.front;
+        surface.viewPosition = ViewPosition.vpFront;
       btnRefresh_Click(sender, e);
     }
 
@@ -574,7 +593,7 @@ namespace GraphWinForm
       if ((int)surface.viewPosition > 0)
         surface.viewPosition--;
       else
-        surface.viewPosition = ViewPosition.left;
+        surface.viewPosition = ViewPosition.vpRight;
       btnRefresh_Click(sender, e);
     }
 
@@ -710,7 +729,7 @@ namespace GraphWinForm
       if (!surface.helpShown)
       {
         if (sender as LinkLabel == helpAdvancedEntry)
-          showMessage(surface.helpAdvancedEntry.Replace("<br/>", "\n"), resultStatuses.information);
+          showMessage(surface.helpAdvancedEntry.Replace("<br/>", "\n"), resultStatuses.rsInformation);
         surface.helpShown = true;
       }
       else
