@@ -1,0 +1,64 @@
+using System.Reflection;
+using System.Windows.Forms;
+using GraphMath;
+using GraphWinForm;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GraphMath3D.Tests
+{
+    /// <summary>
+    /// Drives FormGraph as a user would: the form is shown, a control's tab is selected before
+    /// the control is used, and private members are read by reflection.
+    /// </summary>
+    static class Ui
+    {
+        public static FormGraph Open()
+        {
+            FormGraph form = new FormGraph();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        public static T Get<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static Surface Surface(FormGraph form)
+        {
+            return Field<Surface>(form, "surface");
+        }
+
+        public static void Click(Form form, string button)
+        {
+            Button b = Get<Button>(form, button);
+            Show(b);
+            b.PerformClick();
+            Application.DoEvents();
+        }
+
+        public static void Show(Control control)
+        {
+            for (Control c = control; c != null; c = c.Parent)
+                if (c is TabPage)
+                    ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            Application.DoEvents();
+        }
+
+        public static void Type(Form form, string box, string text)
+        {
+            Control c = Get<Control>(form, box);
+            Show(c);
+            c.Text = text;
+            Application.DoEvents();
+        }
+    }
+}
