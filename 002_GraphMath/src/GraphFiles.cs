@@ -92,7 +92,7 @@ namespace GraphMath
                             }
 
                             if (formula.Length > 50)
-                                formula.Remove(50);
+                                formula = formula.Remove(50);
 
                             //если такая формула уже есть (из других файлов), то добавляем (1)
                             int iPlus = 1;

@@ -541,7 +541,7 @@ public bool CopyCoordinatesFromList(bool calculateBorders)
     xInit0.AddRange(xVal);
     yInit0.AddRange(yVal);
     zInit0.AddRange(zVal);
-    if (calculateBorders || xMin0 == 0 && xMax0 == 100 && yMin == 0 && yMax == 100)
+    if (calculateBorders || xMin0 == 0 && xMax0 == 100 && yMin0 == 0 && yMax0 == 100)
     {
         xMax0 = xInit0.Max();
         xMin0 = xInit0.Min();

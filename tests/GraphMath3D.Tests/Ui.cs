@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using GraphMath;
@@ -50,6 +52,27 @@ namespace GraphMath3D.Tests
             for (Control c = control; c != null; c = c.Parent)
                 if (c is TabPage)
                     ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The folder savedGraphs beside the running executable, emptied of .grs files.
+        /// </summary>
+        public static string ClearSaved()
+        {
+            string folder = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "savedGraphs");
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(folder, "*.grs"))
+                File.Delete(file);
+            return folder;
+        }
+
+        public static void Mouse(Control control, string handler, int x, int y)
+        {
+            object args = handler == "OnMouseHover" || handler == "OnMouseLeave"
+                ? EventArgs.Empty : new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { args });
             Application.DoEvents();
         }
 

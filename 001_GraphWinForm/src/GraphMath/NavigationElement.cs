@@ -262,10 +262,9 @@ namespace GraphMath
                     yMax = surface.xMin0;
                     break;
             }
-            // Saves xNum/yNum but caps xNum0/yNum0; the saved values are written back to
-            // xNum0/yNum0 on release.
-            savedXNum = surface.xNum;
-            savedYNum = surface.yNum;
+            // Saves and caps xNum0/yNum0; the saved values are written back on release.
+            savedXNum = surface.xNum0;
+            savedYNum = surface.yNum0;
             if (surface.xNum0 > minXNum) surface.xNum0 = minXNum;
             if (surface.yNum0 > minYNum) surface.yNum0 = minYNum;
 
