@@ -636,7 +636,10 @@ namespace GraphWinForm
 
         if (idx > -1)
         {
-          cbSelectedGraphs.SelectedItem = item;
+          // An item that is gone is not set: Mono would clear the selection, and SelectedValue
+          // below would be null.
+          if (cbSelectedGraphs.Items.Contains(item))
+            cbSelectedGraphs.SelectedItem = item;
           // If the restored selection lands on index 0 although the old one was further down (the
           // item is gone), the entry just above the old position is taken. For example, old index
           // 4 gives 3.
