@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using GraphMath;
 using GraphWinForm;
@@ -36,7 +37,7 @@ namespace GraphMath3D.Tests
                 Surface surface = Ui.Surface(form);
                 PictureBox pb = Ui.Get<PictureBox>(form, "pbGraph");
 
-                Ui.Mouse(pb, "OnMouseHover", 0, 0);
+                Ui.Raise(pb, "OnMouseHover", EventArgs.Empty);
                 Assert.NotSame(surface.bmp, pb.Image);
 
                 DragXMaxLeft(pb, surface);
@@ -45,7 +46,7 @@ namespace GraphMath3D.Tests
                 Assert.Equal(end, surface.xInit0[surface.xInit0.Count - 1], 3);
                 Assert.Equal(21, surface.xInit0.Count);
 
-                Ui.Mouse(pb, "OnMouseLeave", 0, 0);
+                Ui.Raise(pb, "OnMouseLeave", EventArgs.Empty);
                 Assert.Same(surface.bmp, pb.Image);
             }
         }
@@ -59,7 +60,7 @@ namespace GraphMath3D.Tests
                 PictureBox pb = Ui.Get<PictureBox>(form, "pbGraph");
                 Ui.Click(form, "btnLeftView");
 
-                Ui.Mouse(pb, "OnMouseHover", 0, 0);
+                Ui.Raise(pb, "OnMouseHover", EventArgs.Empty);
                 DragXMaxLeft(pb, surface);
 
                 Assert.InRange(surface.yMax0 - surface.yMin0, 1, 99);

@@ -67,12 +67,24 @@ namespace GraphMath3D.Tests
             return folder;
         }
 
+        /// <summary>
+        /// Raises a control's event as the user's action does, through its protected On method.
+        /// </summary>
+        public static void Raise(Control control, string handler, EventArgs args)
+        {
+            control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { args });
+            Application.DoEvents();
+        }
+
         public static void Mouse(Control control, string handler, int x, int y)
         {
-            object args = handler == "OnMouseHover" || handler == "OnMouseLeave"
-                ? EventArgs.Empty : new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
-            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(control, new object[] { args });
+            Raise(control, handler, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        }
+
+        public static void Call(object owner, string method)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, null);
             Application.DoEvents();
         }
 

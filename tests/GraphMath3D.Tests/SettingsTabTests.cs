@@ -1,0 +1,113 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using GraphMath;
+using GraphWinForm;
+using Xunit;
+
+namespace GraphMath3D.Tests
+{
+    public class SettingsTabTests
+    {
+        static FormGraph DrawPlane()
+        {
+            var form = Ui.Open();
+            Ui.Type(form, "rtbFormula", "x+y/2");
+            Ui.Type(form, "tbXEnd", "50");
+            Ui.Click(form, "btnDrawFromFormula");
+            return form;
+        }
+
+        static byte[] Picture(Surface surface)
+        {
+            using (var stream = new MemoryStream())
+            {
+                surface.bmp.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+
+        [Fact]
+        public void AYAngleOutsideItsRangeIsShownAndTheDrawingIsKept()
+        {
+            using (var form = DrawPlane())
+            {
+                Surface surface = Ui.Surface(form);
+                byte[] before = Picture(surface);
+                Ui.Type(form, "tbYAxisAngle", "80");
+
+                Assert.Contains("between 5 and 70", Ui.Get<Label>(form, "lblMessage").Text);
+                Assert.NotEqual(80, surface.YAngle);
+                Assert.Equal(before, Picture(surface));
+            }
+        }
+
+        [Fact]
+        public void BothViewButtonsCycleThroughTheFourViews()
+        {
+            using (var form = DrawPlane())
+            {
+                Surface surface = Ui.Surface(form);
+                var left = new ViewPosition[4];
+                var right = new ViewPosition[4];
+                for (int i = 0; i < 4; i++)
+                {
+                    Ui.Click(form, "btnLeftView");
+                    left[i] = surface.viewPosition;
+                    if (i == 0) Assert.Equal(100, surface.xMax);
+                }
+                for (int i = 0; i < 4; i++)
+                {
+                    Ui.Click(form, "btnRightView");
+                    right[i] = surface.viewPosition;
+                }
+
+                Assert.Equal(new[] { ViewPosition.vpLeft, ViewPosition.vpBack, ViewPosition.vpRight, ViewPosition.vpFront }, left);
+                Assert.Equal(new[] { ViewPosition.vpRight, ViewPosition.vpBack, ViewPosition.vpLeft, ViewPosition.vpFront }, right);
+            }
+        }
+
+        [Fact]
+        public void SpinTurnsTheGraphUntilStopSpinPutsTheAngleBack()
+        {
+            using (var form = DrawPlane())
+            {
+                TextBox angle = Ui.Get<TextBox>(form, "tbXAxisAngle");
+                Ui.Click(form, "btnSpin");
+                Assert.Equal("Stop spin", Ui.Get<Button>(form, "btnSpin").Text);
+                for (int i = 0; i < 50 && angle.Text == "0"; i++)
+                    Thread.Sleep(20);
+                Assert.NotEqual("0", angle.Text);
+
+                Ui.Click(form, "btnSpin");
+                for (int i = 0; i < 100 && angle.Text != "0"; i++)
+                    Thread.Sleep(20);
+                Assert.Equal("0", angle.Text);
+                Assert.Equal("Spin", Ui.Get<Button>(form, "btnSpin").Text);
+                Assert.Equal(axisDrawType.adtAxisNets, Ui.Surface(form).axisType);
+            }
+        }
+
+        [Fact]
+        public void AxisLinesAndPlainLinesRedrawWithTheNewSetting()
+        {
+            using (var form = DrawPlane())
+            {
+                Surface surface = Ui.Surface(form);
+                Ui.Raise(Ui.Get<LinkLabel>(form, "llblShowMore"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+                byte[] before = Picture(surface);
+
+                Ui.Get<ComboBox>(form, "cbAxispnlLines").SelectedIndex = 0;
+                Assert.Equal(axisDrawType.adtNone, surface.axisType);
+                byte[] withoutAxis = Picture(surface);
+                Assert.NotEqual(before, withoutAxis);
+
+                Ui.Get<RadioButton>(form, "rbLines").Checked = true;
+                Assert.False(surface.withInterpolation);
+                Assert.NotEqual(withoutAxis, Picture(surface));
+            }
+        }
+    }
+}
