@@ -29,14 +29,9 @@ namespace GraphMath3D.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        public static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         public static Surface Surface(FormGraph form)
         {
-            return Field<Surface>(form, "surface");
+            return (Surface)typeof(FormGraph).GetField("surface", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         public static void Click(Form form, string button)
