@@ -740,18 +740,25 @@ private void spinThreadRun()
         double step = 1;
         for (double i = 0; i <= 180; i += step) 
         {
-            tbXAxisAngle.Text = i.ToString();
-            TurnAngle = i;
-            RefreshAxonometry();
+            // the text box and the picture are changed on the form's thread
+            tbXAxisAngle.Invoke((MethodInvoker)delegate
+            {
+                tbXAxisAngle.Text = i.ToString();
+                TurnAngle = i;
+                RefreshAxonometry();
+            });
             step = AngleStepAlgorithm(ref i);
             Thread.Sleep(100);
             if (!surfaceIsSpinning) break;
         }// for i
     }
     axisType = savedAxisType;
-    TurnAngle = 0;
-    tbXAxisAngle.Text = TurnAngle.ToString();
-    RefreshAxonometry();
+    tbXAxisAngle.Invoke((MethodInvoker)delegate
+    {
+        TurnAngle = 0;
+        tbXAxisAngle.Text = TurnAngle.ToString();
+        RefreshAxonometry();
+    });
 }
 //----------------------------------------------------------------
 private void spinThreadWebRun()

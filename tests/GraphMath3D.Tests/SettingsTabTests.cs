@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -69,22 +70,36 @@ namespace GraphMath3D.Tests
             }
         }
 
+        /// <summary>
+        /// Waits up to two seconds, letting the form handle its messages as its message loop does.
+        /// </summary>
+        static void Wait(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Thread.Sleep(20);
+                Application.DoEvents();
+            }
+        }
+
         [Fact]
         public void SpinTurnsTheGraphUntilStopSpinPutsTheAngleBack()
         {
             using (var form = DrawPlane())
             {
                 TextBox angle = Ui.Get<TextBox>(form, "tbXAxisAngle");
+                int changes = 0, offThread = 0;
+                angle.TextChanged += (s, e) => { changes++; if (angle.InvokeRequired) offThread++; };
                 Ui.Click(form, "btnSpin");
                 Assert.Equal("Stop spin", Ui.Get<Button>(form, "btnSpin").Text);
-                for (int i = 0; i < 50 && angle.Text == "0"; i++)
-                    Thread.Sleep(20);
+                Wait(() => angle.Text != "0");
                 Assert.NotEqual("0", angle.Text);
 
                 Ui.Click(form, "btnSpin");
-                for (int i = 0; i < 100 && angle.Text != "0"; i++)
-                    Thread.Sleep(20);
+                Wait(() => angle.Text == "0");
                 Assert.Equal("0", angle.Text);
+                Assert.True(changes > 1);
+                Assert.Equal(0, offThread);
                 Assert.Equal("Spin", Ui.Get<Button>(form, "btnSpin").Text);
                 Assert.Equal(axisDrawType.adtAxisNets, Ui.Surface(form).axisType);
             }
