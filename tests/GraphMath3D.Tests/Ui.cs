@@ -19,6 +19,8 @@ namespace GraphMath3D.Tests
         public static FormGraph Open()
         {
             FormGraph form = new FormGraph();
+            // the pointer is moved off the graph, so that no real hover shows the handles in a test
+            Cursor.Position = new System.Drawing.Point(0, 0);
             form.Show();
             Application.DoEvents();
             return form;
