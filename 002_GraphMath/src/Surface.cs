@@ -753,12 +753,13 @@ private void spinThreadRun()
         }// for i
     }
     axisType = savedAxisType;
-    tbXAxisAngle.Invoke((MethodInvoker)delegate
-    {
-        TurnAngle = 0;
-        tbXAxisAngle.Text = TurnAngle.ToString();
-        RefreshAxonometry();
-    });
+    if (tbXAxisAngle.IsHandleCreated)
+        tbXAxisAngle.Invoke((MethodInvoker)delegate
+        {
+            TurnAngle = 0;
+            tbXAxisAngle.Text = TurnAngle.ToString();
+            RefreshAxonometry();
+        });
 }
 //----------------------------------------------------------------
 private void spinThreadWebRun()

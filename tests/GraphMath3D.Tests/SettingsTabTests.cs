@@ -106,6 +106,30 @@ namespace GraphMath3D.Tests
         }
 
         [Fact]
+        public void ClosingTheFormDuringASpinLeavesNoUnhandledException()
+        {
+            int unhandled = 0;
+            UnhandledExceptionEventHandler count = (s, e) => unhandled++;
+            AppDomain.CurrentDomain.UnhandledException += count;
+            try
+            {
+                var form = DrawPlane();
+                TextBox angle = Ui.Get<TextBox>(form, "tbXAxisAngle");
+                Ui.Click(form, "btnSpin");
+                Wait(() => angle.Text != "0");
+                form.Close();
+                Application.DoEvents();
+                Thread.Sleep(300);
+                Application.DoEvents();
+                Assert.Equal(0, unhandled);
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.UnhandledException -= count;
+            }
+        }
+
+        [Fact]
         public void AxisLinesAndPlainLinesRedrawWithTheNewSetting()
         {
             using (var form = DrawPlane())
