@@ -370,8 +370,8 @@ namespace GraphMath
                         turnDisplsX = Convert.ToInt32(currYMapped * turnSin * turnSin);
                         currXMapped = Convert.ToInt32((currX - yMin) / yStep + 0.5);
                         currYMapped = Convert.ToInt32((currY - zMin) / zStep + 0.5);
-                        displsX = Convert.ToInt32(currYMapped * yCos);
-                        turnDisplsY = Convert.ToInt32(currYMapped * ySin);
+                        displsX = Convert.ToInt32(currXMapped * yCos);
+                        turnDisplsY = Convert.ToInt32(currXMapped * ySin);
                         realX = LeftMargin + LayerIncr + displsX + turnDisplsX;
                         realY = TopMargin + VSpace - currYMapped - turnDisplsY;
                         AssignPoints(realX, realY);
@@ -465,23 +465,23 @@ namespace GraphMath
             // The axis with the widest span between the outer points is used as the argument.
             // Near-vertical pieces become x = f(y). If neither axis qualifies, the previous
             // coefficients and yIsArgument stay unchanged.
-            if (Math.Abs(dx3) >= Math.Abs(dx2) & Math.Abs(dx3) > Math.Abs(x3 - x2))
+            if (Math.Abs(dx3) > Math.Abs(dx2) & Math.Abs(dx3) > Math.Abs(x3 - x2))
             {
                 yIsArgument = false;
                 // Slope of the chord from the first to the third point.
                 mn = dy3 / dx3;
                 a = 0;
-                b = (-dy2 + mn * dx2) / (dx2 * dx2);
-                c = mn - 2 * b * x2;
+                b = (-dy2 + mn * dx2) / (dx2 * (x3 - x2));
+                c = mn - b * (x1 + x3);
                 d = y1 - b * x1 * x1 - c * x1;
             }
-            else if (Math.Abs(dy3) >= Math.Abs(dy2) & Math.Abs(dy3) > Math.Abs(y3 - y2))
+            else if (Math.Abs(dy3) > Math.Abs(dy2) & Math.Abs(dy3) > Math.Abs(y3 - y2))
             {
                 yIsArgument = true;
                 mn = dx3 / dy3;
                 a = 0;
-                b = (-dx2 + mn * dy2) / (dy2 * dy2);
-                c = mn - 2 * b * y2;
+                b = (-dx2 + mn * dy2) / (dy2 * (y3 - y2));
+                c = mn - b * (y1 + y3);
                 d = x1 - b * y1 * y1 - c * y1;
             }
         }
