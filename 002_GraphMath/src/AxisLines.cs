@@ -321,9 +321,7 @@ namespace GraphMath
                     zAxisSign[0].X = xAxis[1].X;
                     zAxisSign[0].Y = xAxis[1].Y;
                     zAxisSign[1].X = xAxis[1].X;
-                    // Here the Z arrow is three AxisSpace units long instead of ZSpace plus
-                    // AxisSpace.
-                    zAxisSign[1].Y = xAxis[1].Y - AxisSpace * 3;
+                    zAxisSign[1].Y = xAxis[1].Y - ZSpace - AxisSpace;
 
                     gr.DrawString("X", font, textBrush, xAxisSign[1].X, xAxisSign[1].Y, zStrFormat);
                     gr.DrawString("Y", font, textBrush, yAxisSign[1].X-10, yAxisSign[1].Y-10, zStrFormat);
@@ -352,6 +350,7 @@ namespace GraphMath
             if (viewPosition != ViewPosition.vpLeft || !behindSurface) 
                 gr.DrawString("Z", font, textBrush, zAxisSign[1].X, zAxisSign[1].Y, zStrFormat);
 
+            penAxisSign.Dispose();
         }
 
 
@@ -406,7 +405,8 @@ namespace GraphMath
                 tmpz = minSpaceY;
                 yStep = LengthY * ySin / tmpz;
 
-                int tmpx = Convert.ToInt32(LengthY * yCos / yStep);
+                // LengthY * yCos / yStep, without dividing by a zero yStep when LengthY is 0
+                int tmpx = Convert.ToInt32(tmpz * yCos / ySin);
                 if (HSpace <= tmpx + LeftMargin + RightMargin) 
                     HSpace = tmpx + LeftMargin + RightMargin;
                 xStep = LengthX / (HSpace - tmpx);
