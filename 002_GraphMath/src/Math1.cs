@@ -12,27 +12,26 @@ namespace GraphMath
         /// <param name="value">число, для которого требуется определить порядок</param>
         public static int GetMagnitude(ref double value)
         {
-            // Scans powers from 10^-10 up to 10^10 for a scale that brings value into the open
-            // range (1, 10).
+            // Scans powers from 10^-10 up to 10^10 for a scale that brings the size of value into
+            // the range [1, 10).
             int min = -10;
             int max = 10;
-            double j = value * Math.Pow(10, min);
+            double j = Math.Abs(value) * Math.Pow(10, min);
 
             // подбираем порядок (от min до max), чтобы число попадало в диапазон от 1 до 10
             for (int i = min; i <= max; i++)
             {
-                if (j > 1 && j < 10)
+                if (j >= 1 && j < 10)
                 {
                     // value is rounded to one significant digit; i is returned so that value is
                     // about k * 10^-i.
-                    value = Math.Round(j) * Math.Pow(10, -i);
+                    value = Math.Sign(value) * Math.Round(j) * Math.Pow(10, -i);
                     return i;
                 }
                 j = j * 10;
             }
 
-            // Zero, negative values, exact powers of ten and values outside the range reach this
-            // point; value is left unchanged.
+            // Zero and values outside the range reach this point; value is left unchanged.
             return 0;
         } // GetMagnitude
 
@@ -45,10 +44,9 @@ namespace GraphMath
         /// <param name="max">максимальное значение в листе</param>
         public static void noNanMinMax(ref List<double> list, ref double min, ref double max)
         {
-            // Starting values 1e40 and 1e-40 mean an all-negative list keeps max at 1e-40, and a
-            // list without finite values keeps both starting values.
+            // A list without finite values keeps both starting values.
             min = 1e40;
-            max = 1e-40;
+            max = -1e40;
 
             foreach (double i in list)
                 if (!double.IsNaN(i) && !double.IsInfinity(i))
@@ -61,7 +59,7 @@ namespace GraphMath
             // the graph.
             for (int i = 0; i < list.Count; i++)
                 if (double.IsNaN(list[i]) || double.IsInfinity(list[i]))
-                    list[i] = max * 1.05;
+                    list[i] = max + Math.Abs(max) * 0.05;
         }
 
         /// <summary>
