@@ -253,8 +253,9 @@ namespace GraphMath
 
         public void changeSize(int pWidth, int pHeight)
         {
-            // A minimized window reports 0x0; skipping it keeps the old bitmap.
-            if (pWidth == 0 && pHeight == 0)
+            // A minimized window reports 0x0, a collapsed panel a zero width or height; skipping
+            // them keeps the old bitmap.
+            if (pWidth == 0 || pHeight == 0)
                 return;
 
             width = pWidth;
@@ -270,7 +271,10 @@ namespace GraphMath
             if (!recalcSpaces())
                 return;
 
-            // gr is replaced without disposing the old one.
+            // The old bitmap is released here unless a picture box shows it; then the next drawing
+            // releases it once the box shows the new one.
+            if (gr != null) gr.Dispose();
+            if (bmp != null && (pb == null || pb.BackgroundImage != bmp)) bmp.Dispose();
             bmp = new Bitmap(width, height);
             gr = Graphics.FromImage(bmp);
         }

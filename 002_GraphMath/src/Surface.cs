@@ -157,7 +157,9 @@ public override bool RefreshAxonometry()
     if (pb != null)
     {
         // for some reason in Windows Forms 
-        // the bitmap has to be assigned to Image as well
+        // the bitmap has to be assigned to Image as well;
+        // a bitmap that a resize replaced is released here
+        if (pb.BackgroundImage != null && pb.BackgroundImage != bmp) pb.BackgroundImage.Dispose();
         pb.BackgroundImage = bmp;
         pb.Image = bmp;
     }
