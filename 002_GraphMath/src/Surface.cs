@@ -357,7 +357,8 @@ public bool BuildFromFormula(string Formula, bool advEntry,
 public bool BuildFromFormula(string Formula,
                              string pGraphFile)
 {
-    formulaNew = Formula;
+    setFormula(Formula, true);
+    if (resultStatus == resultStatuses.rsError) return false;
     graphFile = pGraphFile;
     bool ok = BuildFromFormula();
     if (ok) ok = SaveGraphImage(graphFile);
@@ -768,7 +769,7 @@ private void spinThreadWebRun()
 {
     string fileName = "";
     FileInfo file = new FileInfo(graphFile);
-    string filename = graphFile.Replace(file.Extension, "");
+    string filename = graphFile.Substring(0, graphFile.Length - file.Extension.Length);
     
     int k = 0;
     double step = 1;
@@ -792,6 +793,8 @@ public void setFormula(string stringValue, bool save)
     {
         formulaSpare = stringValue; 
         if (save) formulaNew = formulaSpare;
+        resultMessage = "";
+        resultStatus  = resultStatuses.rsSuccess;
     }
     else
     {
@@ -930,6 +933,7 @@ private bool checkNumLimits(int num, string add)
 public void setXNum(string value, bool save)
 {
     xNum0Spare = checkIntegerValue(value, xNum0);
+    if (resultStatus == resultStatuses.rsError) return;
     if (checkNumLimits(xNum0Spare, "X") && save)
         xNum0 = xNum0Spare;
 }
@@ -937,6 +941,7 @@ public void setXNum(string value, bool save)
 public void setYNum(string value, bool save)
 {
     yNum0Spare = checkIntegerValue(value, yNum0);
+    if (resultStatus == resultStatuses.rsError) return;
     if (checkNumLimits(yNum0Spare, "Y") && save)
         yNum0 = yNum0Spare;
 }
@@ -984,6 +989,9 @@ public bool checkAllForFormula(string Form, bool advEntry,
     if (resultStatus != resultStatuses.rsSuccess && listOfErrors.IndexOf(resultMessage) == -1)
         listOfErrors.Add(resultMessage);
     
+    // the new maxima first, so that the new minima are not checked against the old ones
+    xMax0Spare = checkDoubleValue(x2, xMax0);
+    yMax0Spare = checkDoubleValue(y2, yMax0);
     setXMin(x1, false);
     if (resultStatus != resultStatuses.rsSuccess && listOfErrors.IndexOf(resultMessage) == -1)
         listOfErrors.Add(resultMessage);
@@ -1037,6 +1045,9 @@ public bool checkAllForCoords(string x1, string x2, string y1, string y2,
     resultMessage = "";
     List<string> listOfErrors = new List<string>();
     
+    // the new maxima first, so that the new minima are not checked against the old ones
+    xMax0Spare = checkDoubleValue(x2, xMax0);
+    yMax0Spare = checkDoubleValue(y2, yMax0);
     setXMin(x1, false);
     if (resultStatus != resultStatuses.rsSuccess && listOfErrors.IndexOf(resultMessage) == -1)
         listOfErrors.Add(resultMessage);
@@ -1390,12 +1401,12 @@ public bool SaveFormulaSettings(string fileName, string[] addedList)
     {
         sw.WriteLine(keysFormula[0] + "=" + formulaNew);
         sw.WriteLine(keysFormula[7]);
-        sw.WriteLine(keysFormula[1] + "=" + Convert.ToSingle(xMin).ToString());
-        sw.WriteLine(keysFormula[2] + "=" + Convert.ToSingle(xMax).ToString());
-        sw.WriteLine(keysFormula[3] + "=" + xNum.ToString());
-        sw.WriteLine(keysFormula[4] + "=" + Convert.ToSingle(yMin).ToString());
-        sw.WriteLine(keysFormula[5] + "=" + Convert.ToSingle(yMax).ToString());
-        sw.WriteLine(keysFormula[6] + "=" + yNum.ToString());
+        sw.WriteLine(keysFormula[1] + "=" + Convert.ToSingle(xMin0).ToString());
+        sw.WriteLine(keysFormula[2] + "=" + Convert.ToSingle(xMax0).ToString());
+        sw.WriteLine(keysFormula[3] + "=" + xNum0.ToString());
+        sw.WriteLine(keysFormula[4] + "=" + Convert.ToSingle(yMin0).ToString());
+        sw.WriteLine(keysFormula[5] + "=" + Convert.ToSingle(yMax0).ToString());
+        sw.WriteLine(keysFormula[6] + "=" + yNum0.ToString());
         SaveGeneralSettings(sw);
         if (addedList != null)
         {
@@ -1466,10 +1477,10 @@ public bool SaveCoordinates(string fileName, List <string> strList, string[] add
     try
     {
         foreach (string str in strList) sw.WriteLine(str);
-        sw.WriteLine(keysFormula[1] + "=" + Convert.ToSingle(xMin).ToString());
-        sw.WriteLine(keysFormula[2] + "=" + Convert.ToSingle(xMax).ToString());
-        sw.WriteLine(keysFormula[4] + "=" + Convert.ToSingle(yMin).ToString());
-        sw.WriteLine(keysFormula[5] + "=" + Convert.ToSingle(yMax).ToString());
+        sw.WriteLine(keysFormula[1] + "=" + Convert.ToSingle(xMin0).ToString());
+        sw.WriteLine(keysFormula[2] + "=" + Convert.ToSingle(xMax0).ToString());
+        sw.WriteLine(keysFormula[4] + "=" + Convert.ToSingle(yMin0).ToString());
+        sw.WriteLine(keysFormula[5] + "=" + Convert.ToSingle(yMax0).ToString());
         
         SaveGeneralSettings(sw);
         if (addedList != null)
