@@ -58,9 +58,15 @@ namespace GraphMath
             string formula = "";
             string[] args;
 
-            // The constructor throws for a missing or locked file rather than returning null, and
-            // that happens before the try block.
-            StreamReader stream = new StreamReader(dirName + @"\" + fileName);
+            // The constructor throws for a missing or locked file rather than returning null; such
+            // a file is left out of the list.
+            StreamReader stream = null;
+            try
+            {
+                stream = new StreamReader(dirName + @"\" + fileName);
+            }
+            catch
+            { return; }
 
             if (stream == null)
                 return;
