@@ -41,6 +41,7 @@ namespace GraphMath3D.Tests
         {
             using (var form = Ui.Open())
             {
+                Ui.Type(form, "rtbFormula", "abc");
                 Ui.Get<CheckBox>(form, "cbAdvancedEntry").Checked = true;
                 Ui.Type(form, "rtbFormula", "if (x < y) z = x;\nelse z = -y;");
                 Ui.Click(form, "btnDrawFromFormula");

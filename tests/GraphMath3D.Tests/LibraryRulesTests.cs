@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using GraphMath;
@@ -49,6 +50,30 @@ namespace GraphMath3D.Tests
             Assert.False(surface.BuildFromCoordinates(new List<string> { "X", "0 1 2", "Y", "0 1 2", "Z", "5 5 5", "5 5 5", "5 5 5" },
                                                       "0", "100", "0", "100", "30", "0"));
             Assert.StartsWith("Cannot build graph", surface.resultMessage);
+
+            Assert.False(surface.BuildFromCoordinates(new List<string> { "X", "0 1 2", "Y", "5", "Z", "0 1 2" },
+                                                      "0", "100", "0", "100", "30", "0"));
+            Assert.StartsWith("Cannot build graph", surface.resultMessage);
+        }
+
+        [Fact]
+        public void ANewRangeWhollyAboveTheOldOneIsAccepted()
+        {
+            Assert.True(surface.checkAllForFormula("x", false, "200", "300", "400", "500", "20", "20", "30", "0"), surface.resultMessage);
+            Assert.Equal(new double[] { 200, 300, 400, 500 }, new[] { surface.xMin0, surface.xMax0, surface.yMin0, surface.yMax0 });
+        }
+
+        [Fact]
+        public void ResizingReleasesTheOldPictureAndIgnoresAZeroWidth()
+        {
+            Bitmap old = surface.bmp;
+            surface.changeSize(640, 480);
+            Assert.Throws<ArgumentException>(() => old.Width);
+
+            Bitmap kept = surface.bmp;
+            surface.changeSize(0, 600);
+            Assert.Same(kept, surface.bmp);
+            Assert.Equal(640, surface.bmp.Width);
         }
 
         [Fact]
@@ -90,9 +115,10 @@ namespace GraphMath3D.Tests
         [Fact]
         public void GetMagnitudeRoundsToOneSignificantDigit()
         {
-            double small = 0.37, large = 2345, zero = 0;
-            Assert.Equal(new[] { 1, -3, 0 }, new[] { Math1.GetMagnitude(ref small), Math1.GetMagnitude(ref large), Math1.GetMagnitude(ref zero) });
-            Assert.Equal(new[] { 0.4, 2000, 0 }, new[] { small, large, zero });
+            double small = 0.37, large = 2345, zero = 0, hundred = 100, negative = -0.37;
+            Assert.Equal(new[] { 1, -3, 0, -2, 1 }, new[] { Math1.GetMagnitude(ref small), Math1.GetMagnitude(ref large),
+                Math1.GetMagnitude(ref zero), Math1.GetMagnitude(ref hundred), Math1.GetMagnitude(ref negative) });
+            Assert.Equal(new[] { 0.4, 2000, 0, 100, -0.4 }, new[] { small, large, zero, hundred, negative });
         }
 
         [Fact]
@@ -104,6 +130,41 @@ namespace GraphMath3D.Tests
 
             Assert.Equal(new double[] { -3, 1 }, new[] { min, max });
             Assert.Equal(new[] { 1, 1.05, -3, 1.05 }, list);
+
+            var negative = new List<double> { -5, double.NaN, -1 };
+            Math1.noNanMinMax(ref negative, ref min, ref max);
+            Assert.Equal(new double[] { -5, -1 }, new[] { min, max });
+            Assert.Equal(-0.95, negative[1], 9);
+        }
+    }
+
+    public class ApproximationRulesTests
+    {
+        static readonly List<double> X = new List<double> { 0, 1, 3 };
+
+        [Fact]
+        public void AParabolaAtALayerStartGoesThroughPointsWithUnequalGaps()
+        {
+            var app = new Approximation(X, new List<double> { 0 }, new List<double> { 0, 1, 9 },
+                                        0, 0, 0, 0, 1, 1, 1, 1, 0, 1, 0, 100, 100, 0, 0, 0, 0, null);
+            app.Approximate(0, 0, 1, BuildOnSurface.boXZ);
+            Assert.Equal(new double[] { 1, 0, 0 }, new[] { app.b, app.c, app.d });
+        }
+
+        [Fact]
+        public void ACurveAcrossTheLayersEndsAtTheNextPointsPixel()
+        {
+            // z = 2y on the layer x = 0; one step is one pixel, the Y axis leans 0.6 right and
+            // 0.8 up a pixel, so y = 10, z = 20 lies at (10 + 6, 110 - 20 - 8)
+            var bmp = new Bitmap(111, 111);
+            var app = new Approximation(X, new List<double> { 0, 10, 20 }, new List<double> { 0, 0, 0, 20, 20, 20, 40, 40, 40 },
+                                        0, 0, 0, 0, 1, 1, 1, 0.6, 0.8, 1, 0, 100, 100, 10, 0, 10, 0,
+                                        Graphics.FromImage(bmp));
+            app.hideUnvisible = false;
+            app.Approximate(0, 0, 1, BuildOnSurface.boYZ);
+            app.CalculateInterPoints(new Pen(Color.Red), new Point(10, 110),
+                                     new Point(16, 82), 0);
+            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(16, 82).ToArgb());
         }
     }
 }

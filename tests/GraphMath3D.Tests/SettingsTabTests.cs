@@ -130,6 +130,23 @@ namespace GraphMath3D.Tests
         }
 
         [Fact]
+        public void ResizingTheWindowRedrawsAtTheNewSizeAndReleasesTheOldPicture()
+        {
+            using (var form = DrawPlane())
+            {
+                Surface surface = Ui.Surface(form);
+                PictureBox pb = Ui.Get<PictureBox>(form, "pbGraph");
+                Bitmap old = surface.bmp;
+                form.Width += 100;
+                Application.DoEvents();
+
+                Assert.Equal(pb.Width, surface.bmp.Width);
+                Assert.Same(surface.bmp, pb.Image);
+                Assert.Throws<ArgumentException>(() => old.Width);
+            }
+        }
+
+        [Fact]
         public void AxisLinesAndPlainLinesRedrawWithTheNewSetting()
         {
             using (var form = DrawPlane())

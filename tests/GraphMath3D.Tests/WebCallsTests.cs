@@ -39,6 +39,7 @@ namespace GraphMath3D.Tests
         public void AFormulaItsSavedSettingsAndNewAnglesAreDrawnToImageFiles()
         {
             Surface surface = WebSurface();
+            surface.viewPosition = ViewPosition.vpLeft;
             Assert.True(surface.BuildFromFormula("x*y/100", false, "0", "50", "10", "30", "5", "4", "30", "0",
                                                  In("formula.jpg")), surface.resultMessage);
             Assert.True(surface.SaveFormulaSettings(In("formula.grs"), null));
@@ -51,6 +52,17 @@ namespace GraphMath3D.Tests
             Assert.True(loaded.RefreshAxonometry("60", "15", In("turned.jpg")));
             Assert.Equal(60, loaded.YAngle);
             Assert.True(File.Exists(In("formula.jpg")) && File.Exists(In("loaded.jpg")) && File.Exists(In("turned.jpg")));
+        }
+
+        [Fact]
+        public void AFormulaWithTheExistingSettingsIsCheckedBeforeItIsDrawn()
+        {
+            Surface surface = WebSurface();
+            Assert.True(surface.BuildFromFormula("x-y", In("xy.jpg")), surface.resultMessage);
+
+            Assert.False(surface.BuildFromFormula("Math.PI*x", In("pi.jpg")));
+            Assert.Contains("cannot be part of the formula", surface.resultMessage);
+            Assert.False(File.Exists(In("pi.jpg")));
         }
 
         [Fact]
