@@ -119,7 +119,10 @@ namespace GraphMath
 
         public void ShowAll()
         {
-            // The bitmap is sized to the PictureBox and so must be recreated after a resize.
+            // The bitmap is sized to the PictureBox and so must be recreated after a resize; the
+            // old overlay and its Graphics are released first.
+            if (grNav != null) grNav.Dispose();
+            if (bmpNav != null) bmpNav.Dispose();
             bmpNav = new Bitmap(surface.pb.Width, surface.pb.Height);
             grNav = Graphics.FromImage(bmpNav);
 
