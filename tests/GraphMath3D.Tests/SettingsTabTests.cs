@@ -155,7 +155,7 @@ namespace GraphMath3D.Tests
                 Ui.Raise(Ui.Get<LinkLabel>(form, "llblShowMore"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
                 byte[] before = Picture(surface);
 
-                Ui.Get<ComboBox>(form, "cbAxispnlLines").SelectedIndex = 0;
+                Ui.Get<ComboBox>(form, "cbAxisLines").SelectedIndex = 0;
                 Assert.Equal(axisDrawType.adtNone, surface.axisType);
                 byte[] withoutAxis = Picture(surface);
                 Assert.NotEqual(before, withoutAxis);

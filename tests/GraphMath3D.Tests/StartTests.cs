@@ -40,7 +40,7 @@ namespace GraphMath3D.Tests
                 Assert.Equal("8", Ui.Get<TextBox>(form, "tbYNum").Text);
                 Assert.Equal("20", Ui.Get<TextBox>(form, "tbYAxisAngle").Text);
                 Assert.Equal(20, Ui.Surface(form).YAngle);
-                Assert.Equal(1, Ui.Get<ComboBox>(form, "cbAxispnlLines").SelectedIndex);
+                Assert.Equal(1, Ui.Get<ComboBox>(form, "cbAxisLines").SelectedIndex);
                 Assert.Equal(Color.Blue.ToArgb(), Ui.Get<Label>(form, "lblColorSurface").BackColor.ToArgb());
             }
         }

@@ -89,10 +89,10 @@ namespace GraphWinForm
       this.btnColorSurface = new System.Windows.Forms.Button();
       this.label1 = new System.Windows.Forms.Label();
       this.tbYAxisAngle = new System.Windows.Forms.TextBox();
-      this.gbAxispnlLines = new System.Windows.Forms.GroupBox();
-      this.cbAxispnlLines = new System.Windows.Forms.ComboBox();
+      this.gbAxisLines = new System.Windows.Forms.GroupBox();
+      this.cbAxisLines = new System.Windows.Forms.ComboBox();
       this.cbBehindSurface = new System.Windows.Forms.CheckBox();
-      this.gbSurfacepnlLines = new System.Windows.Forms.GroupBox();
+      this.gbSurfaceLines = new System.Windows.Forms.GroupBox();
       this.cbHideInvisible = new System.Windows.Forms.CheckBox();
       this.rbLines = new System.Windows.Forms.RadioButton();
       this.rbInterpolation = new System.Windows.Forms.RadioButton();
@@ -113,8 +113,8 @@ namespace GraphWinForm
       this.gbX.SuspendLayout();
       this.tbSettings.SuspendLayout();
       this.gbColors.SuspendLayout();
-      this.gbAxispnlLines.SuspendLayout();
-      this.gbSurfacepnlLines.SuspendLayout();
+      this.gbAxisLines.SuspendLayout();
+      this.gbSurfaceLines.SuspendLayout();
       this.tbFromCoord.SuspendLayout();
       this.pnlMessage.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.pbGraph)).BeginInit();
@@ -606,8 +606,8 @@ namespace GraphWinForm
       this.tbSettings.Controls.Add(this.gbColors);
       this.tbSettings.Controls.Add(this.label1);
       this.tbSettings.Controls.Add(this.tbYAxisAngle);
-      this.tbSettings.Controls.Add(this.gbAxispnlLines);
-      this.tbSettings.Controls.Add(this.gbSurfacepnlLines);
+      this.tbSettings.Controls.Add(this.gbAxisLines);
+      this.tbSettings.Controls.Add(this.gbSurfaceLines);
       this.tbSettings.Location = new System.Drawing.Point(4, 22);
       this.tbSettings.Name = "tbSettings";
       this.tbSettings.Padding = new System.Windows.Forms.Padding(3);
@@ -769,31 +769,31 @@ namespace GraphWinForm
       this.tbYAxisAngle.TextChanged += new System.EventHandler(this.tbYAxisAngle_TextChanged);
       this.tbYAxisAngle.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbXStart_KeyPress);
       // 
-      // gbAxispnlLines
+      // gbAxisLines
       // 
-      this.gbAxispnlLines.Controls.Add(this.cbAxispnlLines);
-      this.gbAxispnlLines.Controls.Add(this.cbBehindSurface);
-      this.gbAxispnlLines.Location = new System.Drawing.Point(11, 325);
-      this.gbAxispnlLines.Name = "gbAxispnlLines";
-      this.gbAxispnlLines.Size = new System.Drawing.Size(203, 74);
-      this.gbAxispnlLines.TabIndex = 24;
-      this.gbAxispnlLines.TabStop = false;
-      this.gbAxispnlLines.Text = "Axis Lines";
-      this.gbAxispnlLines.Visible = false;
+      this.gbAxisLines.Controls.Add(this.cbAxisLines);
+      this.gbAxisLines.Controls.Add(this.cbBehindSurface);
+      this.gbAxisLines.Location = new System.Drawing.Point(11, 325);
+      this.gbAxisLines.Name = "gbAxisLines";
+      this.gbAxisLines.Size = new System.Drawing.Size(203, 74);
+      this.gbAxisLines.TabIndex = 24;
+      this.gbAxisLines.TabStop = false;
+      this.gbAxisLines.Text = "Axis Lines";
+      this.gbAxisLines.Visible = false;
       // 
-      // cbAxispnlLines
+      // cbAxisLines
       // 
-      this.cbAxispnlLines.FormattingEnabled = true;
-      this.cbAxispnlLines.Items.AddRange(new object[] {
+      this.cbAxisLines.FormattingEnabled = true;
+      this.cbAxisLines.Items.AddRange(new object[] {
             "don\'t show",
             "pnlLines only",
             "pnlLines and borders",
             "pnlLines, borders and nets"});
-      this.cbAxispnlLines.Location = new System.Drawing.Point(8, 19);
-      this.cbAxispnlLines.Name = "cbAxispnlLines";
-      this.cbAxispnlLines.Size = new System.Drawing.Size(184, 21);
-      this.cbAxispnlLines.TabIndex = 5;
-      this.cbAxispnlLines.SelectedIndexChanged += new System.EventHandler(this.cbAxispnlLines_SelectedIndexChanged);
+      this.cbAxisLines.Location = new System.Drawing.Point(8, 19);
+      this.cbAxisLines.Name = "cbAxisLines";
+      this.cbAxisLines.Size = new System.Drawing.Size(184, 21);
+      this.cbAxisLines.TabIndex = 5;
+      this.cbAxisLines.SelectedIndexChanged += new System.EventHandler(this.cbAxisLines_SelectedIndexChanged);
       // 
       // cbBehindSurface
       // 
@@ -808,18 +808,18 @@ namespace GraphWinForm
       this.cbBehindSurface.UseVisualStyleBackColor = true;
       this.cbBehindSurface.CheckedChanged += new System.EventHandler(this.cbBehindSurface_CheckedChanged);
       // 
-      // gbSurfacepnlLines
+      // gbSurfaceLines
       // 
-      this.gbSurfacepnlLines.Controls.Add(this.cbHideInvisible);
-      this.gbSurfacepnlLines.Controls.Add(this.rbLines);
-      this.gbSurfacepnlLines.Controls.Add(this.rbInterpolation);
-      this.gbSurfacepnlLines.Location = new System.Drawing.Point(11, 229);
-      this.gbSurfacepnlLines.Name = "gbSurfacepnlLines";
-      this.gbSurfacepnlLines.Size = new System.Drawing.Size(203, 90);
-      this.gbSurfacepnlLines.TabIndex = 23;
-      this.gbSurfacepnlLines.TabStop = false;
-      this.gbSurfacepnlLines.Text = "Surface Lines";
-      this.gbSurfacepnlLines.Visible = false;
+      this.gbSurfaceLines.Controls.Add(this.cbHideInvisible);
+      this.gbSurfaceLines.Controls.Add(this.rbLines);
+      this.gbSurfaceLines.Controls.Add(this.rbInterpolation);
+      this.gbSurfaceLines.Location = new System.Drawing.Point(11, 229);
+      this.gbSurfaceLines.Name = "gbSurfaceLines";
+      this.gbSurfaceLines.Size = new System.Drawing.Size(203, 90);
+      this.gbSurfaceLines.TabIndex = 23;
+      this.gbSurfaceLines.TabStop = false;
+      this.gbSurfaceLines.Text = "Surface Lines";
+      this.gbSurfaceLines.Visible = false;
       // 
       // cbHideInvisible
       // 
@@ -941,7 +941,7 @@ namespace GraphWinForm
       this.Name = "FormGraph";
       this.Text = "Graph Math 3D";
       this.SizeChanged += new System.EventHandler(this.btnRefresh_Click);
-      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormGraph_FormClosing);
       this.menuStrip1.ResumeLayout(false);
       this.menuStrip1.PerformLayout();
       this.splitContainer1.Panel1.ResumeLayout(false);
@@ -961,10 +961,10 @@ namespace GraphWinForm
       this.tbSettings.PerformLayout();
       this.gbColors.ResumeLayout(false);
       this.gbColors.PerformLayout();
-      this.gbAxispnlLines.ResumeLayout(false);
-      this.gbAxispnlLines.PerformLayout();
-      this.gbSurfacepnlLines.ResumeLayout(false);
-      this.gbSurfacepnlLines.PerformLayout();
+      this.gbAxisLines.ResumeLayout(false);
+      this.gbAxisLines.PerformLayout();
+      this.gbSurfaceLines.ResumeLayout(false);
+      this.gbSurfaceLines.PerformLayout();
       this.tbFromCoord.ResumeLayout(false);
       this.pnlMessage.ResumeLayout(false);
       this.pnlMessage.PerformLayout();

@@ -74,10 +74,10 @@ namespace GraphWinForm
     private Button btnColorSurface;
     private Label label1;
     private TextBox tbYAxisAngle;
-    private GroupBox gbAxispnlLines;
-    private ComboBox cbAxispnlLines;
+    private GroupBox gbAxisLines;
+    private ComboBox cbAxisLines;
     private CheckBox cbBehindSurface;
-    private GroupBox gbSurfacepnlLines;
+    private GroupBox gbSurfaceLines;
     private CheckBox cbHideInvisible;
     private RadioButton rbLines;
     private RadioButton rbInterpolation;
@@ -167,7 +167,7 @@ namespace GraphWinForm
       cbHideInvisible.Checked = surface.hideUnvisible;
       rbInterpolation.Checked = surface.withInterpolation;
       rbLines.Checked = !surface.withInterpolation;
-      cbAxispnlLines.SelectedIndex = (int)surface.axisType;
+      cbAxisLines.SelectedIndex = (int)surface.axisType;
       cbBehindSurface.Checked = surface.behindSurface;
       lblColorSurface.BackColor = surface.penSurface.Color;
       lblColorAxis.BackColor = surface.penAxis.Color;
@@ -276,13 +276,13 @@ namespace GraphWinForm
       btnRefresh_Click(sender, e);
     }
 
-    private void cbAxispnlLines_SelectedIndexChanged(object sender, EventArgs e)
+    private void cbAxisLines_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (cbAxispnlLines.SelectedIndex > -1)
+      if (cbAxisLines.SelectedIndex > -1)
       {
         // The combo index is mapped to axisDrawType by position in Enum.GetValues, which orders by
         // underlying value. The four items must stay in that order.
-        surface.axisType = (axisDrawType)(Enum.GetValues(typeof(axisDrawType)).GetValue(cbAxispnlLines.SelectedIndex));
+        surface.axisType = (axisDrawType)(Enum.GetValues(typeof(axisDrawType)).GetValue(cbAxisLines.SelectedIndex));
         btnRefresh_Click(sender, e);
       }
     }
@@ -571,7 +571,7 @@ namespace GraphWinForm
         btnRefresh_Click(sender, e);
       }
     }
-    private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+    private void FormGraph_FormClosing(object sender, FormClosingEventArgs e)
     {
       // The spin is stopped before the form closes.
       surface.StopTheSpin();
@@ -579,9 +579,9 @@ namespace GraphWinForm
 
     private void btnLeftView_Click(object sender, EventArgs e)
     {
-      // Steps forward while below 3, then wraps to front. The right-view button steps the other
-      // way and wraps to right.
-      if ((int)surface.viewPosition < 3)
+      // Steps forward up to the right view, then wraps to front. The right-view button steps the
+      // other way and wraps to right.
+      if (surface.viewPosition < ViewPosition.vpRight)
         surface.viewPosition++;
       else
         surface.viewPosition = ViewPosition.vpFront;
@@ -590,7 +590,7 @@ namespace GraphWinForm
 
     private void btnRightView_Click(object sender, EventArgs e)
     {
-      if ((int)surface.viewPosition > 0)
+      if (surface.viewPosition > ViewPosition.vpFront)
         surface.viewPosition--;
       else
         surface.viewPosition = ViewPosition.vpRight;
@@ -603,17 +603,17 @@ namespace GraphWinForm
       {
         llblShowMore.Text = "Show less";
         cbHideInvisible.Visible = true;
-        gbSurfacepnlLines.Visible = true;
-        gbAxispnlLines.Visible = true;
+        gbSurfaceLines.Visible = true;
+        gbAxisLines.Visible = true;
         // The Refresh button sits 20 pixels below whichever control is last visible.
-        btnRefreshSettings.Top = gbAxispnlLines.Top + gbAxispnlLines.Height + 20;
+        btnRefreshSettings.Top = gbAxisLines.Top + gbAxisLines.Height + 20;
       }
       else
       {
         llblShowMore.Text = "Show more";
         cbHideInvisible.Visible = false;
-        gbSurfacepnlLines.Visible = false;
-        gbAxispnlLines.Visible = false;
+        gbSurfaceLines.Visible = false;
+        gbAxisLines.Visible = false;
         btnRefreshSettings.Top = llblShowMore.Top + llblShowMore.Height + 20;
       }
 
