@@ -269,8 +269,8 @@ namespace GraphMath
             else
             {
                 // Find delta for each index in corresponding arrays
-                var deltaX = Convert.ToDouble(point2.X - point1.X) / pointsAmt;
-                var deltaY = Convert.ToDouble(point2.Y - point1.Y) / pointsAmt;
+                var deltaX = (point2.X - point1.X) / pointsAmt;
+                var deltaY = (point2.Y - point1.Y) / pointsAmt;
                 int CurrX, CurrY;
                 // Calculate points of our approximation
                 for (int k = 0; k <= pointsAmt; k++)

@@ -191,7 +191,7 @@ namespace GraphMath
             
             // A separate pen for the arrows, so that penAxis gets back a flat end cap for the
             // border lines.
-            Pen penAxisSign = new Pen(Color.Green, 2); ;
+            Pen penAxisSign = new Pen(Color.Green, 2);
             Point[] xAxisSign = new Point[2];
             Point[] yAxisSign = new Point[2];
             Point[] zAxisSign = new Point[2];
@@ -219,7 +219,7 @@ namespace GraphMath
             xAxis[0].Y = y11;
 
             yAxis[0].X = x11;
-            yAxis[0].Y = y11; ;
+            yAxis[0].Y = y11;
 
             zAxis[0].X = x11;
             zAxis[0].Y = y11;
@@ -362,11 +362,11 @@ namespace GraphMath
         {
             // Angles are kept in degrees on Palette; sin and cos are cached here for every drawing
             // method.
-            YAngleRadian = Convert.ToDouble((Math.PI*YAngle) / 180);
+            YAngleRadian = Math.PI * YAngle / 180;
             ySin = Math.Sin(YAngleRadian);
             yCos = Math.Cos(YAngleRadian);
 
-            TurnAngleRadian = Convert.ToDouble((Math.PI * TurnAngle) / 180);
+            TurnAngleRadian = Math.PI * TurnAngle / 180;
             turnSin = Math.Sin(TurnAngleRadian);
             turnCos = Math.Cos(TurnAngleRadian);
             

@@ -34,7 +34,6 @@ namespace GraphMath
         /// <returns>Возвращает структуру CompilerResults, содержащую информацию о процессе компиляции</returns>
         private static CompilerResults DoCompile(string fullSource, params string[] referencedAssemblies)
         {
-            CompilerResults results;
             CompilerParameters parameters = new CompilerParameters();
             // Nothing is written to an output path; the assembly is loaded in the current
             // AppDomain and stays loaded until that domain ends.
@@ -53,9 +52,7 @@ namespace GraphMath
             };
             // создаем экземпляр провайдера и запускаем компиляцию
             CSharpCodeProvider provider = new CSharpCodeProvider(providerOptions);
-            results = provider.CompileAssemblyFromSource(parameters, fullSource);
-            
-            return results;
+            return provider.CompileAssemblyFromSource(parameters, fullSource);
         }
 
         /// <summary>

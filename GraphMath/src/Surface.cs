@@ -112,7 +112,6 @@ public bool RefreshAxonometry(string yAngle, string xAngle, string pGraphFile)
 {
     if (!checkAngles(yAngle, xAngle))
     {
-        resultMessage = resultMessage;
         return false;
     }
     return RefreshAxonometry(pGraphFile);    
@@ -767,17 +766,17 @@ private void spinThreadRun()
 //----------------------------------------------------------------
 private void spinThreadWebRun()
 {
-    string fileName = "";
+    string frameFile = "";
     FileInfo file = new FileInfo(graphFile);
-    string filename = graphFile.Substring(0, graphFile.Length - file.Extension.Length);
+    string baseName = graphFile.Substring(0, graphFile.Length - file.Extension.Length);
     
     int k = 0;
     double step = 1;
     for (double i = 0; i <= 180; i += step) 
     {
-        fileName = filename + "_" + k.ToString() + ".jpg";
+        frameFile = baseName + "_" + k.ToString() + ".jpg";
         TurnAngle = i;
-        RefreshAxonometry(fileName);
+        RefreshAxonometry(frameFile);
         step = AngleStepAlgorithm(ref i);
         if (!surfaceIsSpinning) break;
         k++;
@@ -1244,8 +1243,8 @@ public bool LoadFromFile()
     }
     string str = "";
     string[] line;
-    bool xRed = false;
-    bool yRed = false;
+    bool xRead = false;
+    bool yRead = false;
     xInit0.Clear();
     yInit0.Clear();
     zInit0.Clear();
@@ -1311,23 +1310,23 @@ public bool LoadFromFile()
                 else if (line[0] == keysFormula[1]) 
                 {
                     xMin0 = Convert.ToDouble(line[1]);
-                    xRed = true;
+                    xRead = true;
                 }
                 else if (line[0] == keysFormula[2]) 
                 {
                     xMax0 = Convert.ToDouble(line[1]); 
-                    xRed = true;
+                    xRead = true;
                 }
                 else if (line[0] == keysFormula[3]) xNum0 = Convert.ToInt32 (line[1]);
                 else if (line[0] == keysFormula[4]) 
                 {
                     yMin0 = Convert.ToDouble(line[1]); 
-                    yRed = true;
+                    yRead = true;
                 }
                 else if (line[0] == keysFormula[5]) 
                 {
                     yMax0 = Convert.ToDouble(line[1]); 
-                    yRed = true;
+                    yRead = true;
                 }
                 else if (line[0] == keysFormula[6]) yNum0 = Convert.ToInt32 (line[1]);
                 // general settings
@@ -1351,12 +1350,12 @@ public bool LoadFromFile()
         
         if (surfaceIsSpinning) axisType = axisDrawType.adtNone;
 
-        if (xInit0.Count()>0 && !xRed) 
+        if (xInit0.Count()>0 && !xRead) 
         {
             xMax0 = xInit0.Max();
             xMin0 = xInit0.Min();
         }
-        if (yInit0.Count()>0 && !yRed) 
+        if (yInit0.Count()>0 && !yRead) 
         {
             yMax0 = yInit0.Max();
             yMin0 = yInit0.Min();
